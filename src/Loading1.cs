@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class Loading1 : MonoBehaviour 
 {
@@ -11,6 +12,7 @@ public class Loading1 : MonoBehaviour
 	{
 		// Resets the global timeScale in case the previous scene left it paused.
 		Time.timeScale = 1;
+		SceneManager.LoadScene (1);
 	}
 	
 	void Update () 

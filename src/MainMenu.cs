@@ -71,6 +71,7 @@ public class MainMenu : MonoBehaviour {
 	{
 		if (Input.GetKey (KeyCode.Escape) && this.transform.GetChild (1).gameObject.activeInHierarchy) 
 		{
+			this.transform.GetChild (5).gameObject.SetActive (true);
 		}
 	}
 	
