@@ -26,14 +26,15 @@ public class PlayerLeftRight : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         print(transform.position.x);
-        // Right adds to x and left subtracts, each at one unit per second. If both are held within
-        // the limits, the moves cancel.
+        // The road runs toward -z, so the rider's right is -x: right subtracts from x and left adds,
+        // each at one unit per second, down to -6 and up to 6. If both are held within the limits,
+        // the moves cancel.
         if (isRight)
         {
             if (transform.position.x > -6)
             {
                 float val = transform.position.x;
-                val += Time.deltaTime * 1f;
+                val -= Time.deltaTime * 1f;
                 transform.position = new Vector3(val, transform.position.y, transform.position.z);
             }
         }
@@ -44,7 +45,7 @@ public class PlayerLeftRight : MonoBehaviour {
             {
 
                 float val = transform.position.x;
-                val -= Time.deltaTime * 1f;
+                val += Time.deltaTime * 1f;
                 transform.position = new Vector3(val, transform.position.y, transform.position.z);
             }
         }
