@@ -38,10 +38,10 @@ public static class Program
 	{
 		string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		string verb = w.Length > 0 ? w [0] : "";
-		if (verb == "click" && w.Length >= 3 && GameObject.Find (w [1]) is GameObject target && target != null) {
+		if (verb == "click" && w.Length >= 3 && GameObject.Find (w [1]) is GameObject target) {
 			target.SendMessage (w [2], w.Length < 4 ? null : int.TryParse (w [3], out int n) ? n : w [3]);
 			Host.Frame (frame);
-		} else if (verb == "touch" && w.Length == 2 && GameObject.Find ("Bike") is GameObject bike && bike != null
+		} else if (verb == "touch" && w.Length == 2 && GameObject.Find ("Bike") is GameObject bike
 			&& GameObject.FindGameObjectsWithTag (w [1]).FirstOrDefault () is GameObject other) {
 			Vector3 p = bike.transform.position;
 			bike.transform.position = new Vector3 (p.x, p.y, other.transform.position.z);

@@ -43,10 +43,7 @@ namespace UnityEngine
 		/// <summary>Takes the object out of the scene: a prefab that Instantiate copies.</summary>
 		public static void MarkAsset (GameObject go)
 		{
-			go.asset = true;
-			objects.Remove (go);
-			foreach (Transform child in go.transform.children)
-				MarkAsset (child.gameObject);
+			TakeOut (go, true);
 		}
 
 		/// <summary>Holds a key down for the next frame.</summary>
@@ -109,12 +106,14 @@ namespace UnityEngine
 					Wake (c);
 		}
 
-		internal static void Forget (GameObject go)
+		// Takes the object and its children out of the scene, as assets or as destroyed.
+		internal static void TakeOut (GameObject go, bool asset)
 		{
-			go.destroyed = true;
+			go.asset |= asset;
+			go.destroyed |= !asset;
 			objects.Remove (go);
 			foreach (Transform child in go.transform.children)
-				Forget (child.gameObject);
+				TakeOut (child.gameObject, asset);
 		}
 
 		// Awake (once) and OnEnable for a component that is now active and enabled.

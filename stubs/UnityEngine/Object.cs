@@ -60,7 +60,7 @@ namespace UnityEngine
 			if (obj is GameObject go) {
 				Host.Sleep (go);
 				go.transform.parent = null;
-				Host.Forget (go);
+				Host.TakeOut (go, false);
 			} else if (obj is Component c) {
 				Host.Sleep (c);
 				c.gameObject.components.Remove (c);
