@@ -39,9 +39,9 @@ public class LevelCompleteText : MonoBehaviour {
             int da = PlayerPrefs.GetInt("coins");
             PlayerPrefs.SetInt("coins", da + PlayerScript.counter);
         }
-        else if (MainMenu.levelNo == 3)
+        else if (MainMenu.levelNo == 5)
         {
-            myText.text = "your have hitted Mines.";
+            myText.text = "your have completed this level";
         }
     }
 }

@@ -36,7 +36,7 @@ public class LevelSeletion : MonoBehaviour
 			}
 		if (MainMenu.myMode == MainMenu.mode.Forest)
 		{
-				cityEnviron.SetActive (true);
+				forestEnviron.SetActive (true);
 	
 		}
 			if (MainMenu.myMode == MainMenu.mode.Desert)
@@ -63,7 +63,7 @@ public class LevelSeletion : MonoBehaviour
 		if (MainMenu.levelNo == 2) 
 		{
 			MainMenu.myMode = MainMenu.mode.Forest;
-			cityEnviron.SetActive(true); 
+			forestEnviron.SetActive(true); 
 		}
 		if (MainMenu.levelNo == 3) 
 		{

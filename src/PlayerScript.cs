@@ -30,6 +30,8 @@ public class PlayerScript : MonoBehaviour {
     public static bool pickShield;
 
     private GameObject[] sheildedTraffic;
+
+    private Coroutine shieldTime;
     
     /// <summary>
     /// Static so LevelCompleteText can read this run's coins. It is reset on every Start.
@@ -121,8 +123,12 @@ public class PlayerScript : MonoBehaviour {
                 levelTime.timer += 5;
             } else
             {
-                // The pickup stays active, and each entry starts another five-second shield.
-                StartCoroutine(loadShield());
+                // The pickup stays active, and each entry starts the five seconds again.
+                if (shieldTime != null)
+                {
+                    StopCoroutine(shieldTime);
+                }
+                shieldTime = StartCoroutine(loadShield());
             }
         }
 

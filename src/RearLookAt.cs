@@ -14,7 +14,7 @@ public class RearLookAt : MonoBehaviour
 	{ 
 		// Local positions are only comparable when this object and the target share a parent
 		// space.
-		var relativePos = transform.localPosition - target.localPosition;
+		var relativePos = target.localPosition - transform.localPosition;
 		var rotation = Quaternion.LookRotation (relativePos + position);
 		transform.localRotation = rotation;
 	}

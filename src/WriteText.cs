@@ -101,7 +101,7 @@ public class WriteText : MonoBehaviour
             if(MainMenu.isLevels)
         {
             myTimer.enabled = true;
-        } else if(MainMenu.isLevels)
+        } else if(!MainMenu.isLevels)
         {
             myTimer.enabled = false;
         }
@@ -135,10 +135,11 @@ public class WriteText : MonoBehaviour
     }
 
     /// <summary>
-    /// Skips the typing and starts the level at once, with the same steps as loadLevel_afterText.
+    /// Stops the typing and starts the level at once, with the same steps as loadLevel_afterText.
     /// </summary>
     public void closePanel()
     {
+        StopAllCoroutines();
         TextPanel.SetActive(false);
         typeWriterSoud.SetActive(false);
         mysound.SetActive(true);
@@ -146,7 +147,7 @@ public class WriteText : MonoBehaviour
         {
             myTimer.enabled = true;
         }
-        else if (MainMenu.isLevels)
+        else if (!MainMenu.isLevels)
         {
             myTimer.enabled = false;
         }

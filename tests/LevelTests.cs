@@ -25,9 +25,10 @@ public class LevelTests : Play
 		Assert.Equal (time + 10, Clock.timer, 1);
 		Do ("touch shield", "touch fail");
 		Assert.True (Shown ("Shield") && Triggers ());
-		Do ("wait 3");
+		Do ("wait 3", "touch shield", "wait 3");
 		Assert.False (Shown ("Fail"));
-		Do ("wait 2");
+		Assert.True (Shown ("Shield"));
+		Do ("wait 2.1");
 		Assert.False (Shown ("Shield") || Triggers ());
 	}
 
@@ -70,7 +71,7 @@ public class LevelTests : Play
 
 	[Theory]
 	[InlineData (1, 60, "Complete", "Level is Completed: Coins = 0")]
-	[InlineData (5, 120, "Complete", null)]
+	[InlineData (5, 120, "Complete", "your have completed this level")]
 	[InlineData (2, 20, "Fail", "Time has been over.")]
 	[InlineData (3, 20, "Fail", "Shield has been Epired. Don't miss Shields")]
 	public void The_clock_ends_the_level_at_00 (int level, float seconds, string panel, string text)
@@ -209,7 +210,7 @@ public class LevelTests : Play
 		Do ("touch next");
 		Assert.NotEqual (Quaternion.identity, Find ("coin").transform.rotation);
 		Transform mirror = Find ("Mirror").transform, bike = Find ("Bike").transform;
-		Assert.Equal (Quaternion.LookRotation (mirror.localPosition - bike.localPosition), mirror.localRotation);
+		Assert.Equal (Quaternion.LookRotation (bike.localPosition - mirror.localPosition), mirror.localRotation);
 	}
 
 	[Fact]

@@ -38,6 +38,8 @@ public class RideTests : Play
 
 	[Theory]
 	[InlineData (3, MainMenu.mode.City, "Desert", "Level3Traffic", true)]
+	[InlineData (2, MainMenu.mode.City, "Forest", "Level2Traffic", true)]
+	[InlineData (0, MainMenu.mode.Forest, "Forest", "EndlessTraffic", false)]
 	[InlineData (5, MainMenu.mode.City, "City", "Level5Traffic", false)]
 	[InlineData (0, MainMenu.mode.Desert, "Desert", "EndlessTraffic", false)]
 	public void Gameplay_sets_up_the_environment_traffic_and_clock (int level, MainMenu.mode mode, string environment, string traffic, bool slider)
@@ -99,6 +101,11 @@ public class RideTests : Play
 		Assert.True (Shown ("Traffic") && Shown ("Player1"));
 		Assert.True (Find ("Bike").GetComponent<BikeControl> ().enabled);
 		Assert.False (Find ("Timer").GetComponent<TimerTest> ().enabled);
+		// The typing stops: it doesn't start the level again once Player1 is gone.
+		var log = new System.IO.StringWriter ();
+		System.Console.SetError (log);
+		Do ("wait 4");
+		Assert.DoesNotContain ("destroyed", log.ToString ());
 	}
 
 	[Theory]

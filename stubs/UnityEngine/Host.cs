@@ -11,20 +11,13 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		class Routine
-		{
-			public MonoBehaviour owner;
-			public IEnumerator body;
-			public double until;
-		}
-
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static List<AsyncOperation> asyncLoads = new List<AsyncOperation> ();
 		internal static int? pendingLoad;
 		internal static double time;
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode> ();
 		static bool holding;
-		static List<Routine> routines = new List<Routine> ();
+		internal static List<Coroutine> routines = new List<Coroutine> ();
 		static Dictionary<int, Action> builders = new Dictionary<int, Action> ();
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
@@ -81,7 +74,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in live)
 				if (m.live && m.started)
 					Send (m, "Update");
-			foreach (Routine r in routines.ToList ())
+			foreach (Coroutine r in routines.ToList ())
 				if (routines.Contains (r) && Ready (r.body.Current, r.until))
 					Step (r);
 			held.Clear ();
@@ -171,14 +164,15 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Run (MonoBehaviour owner, IEnumerator body)
+		internal static Coroutine Run (MonoBehaviour owner, IEnumerator body)
 		{
-			var r = new Routine { owner = owner, body = body };
+			var r = new Coroutine { owner = owner, body = body };
 			routines.Add (r);
 			Step (r);
+			return r;
 		}
 
-		static void Step (Routine r)
+		static void Step (Coroutine r)
 		{
 			bool more;
 			try {
@@ -199,6 +193,13 @@ namespace UnityEngine
 				return time >= until - 1e-6;
 			return !(wait is AsyncOperation a) || a.isDone;
 		}
+	}
+
+	public class Coroutine
+	{
+		internal MonoBehaviour owner;
+		internal IEnumerator body;
+		internal double until;
 	}
 
 	public class AsyncOperation

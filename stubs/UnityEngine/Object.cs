@@ -96,6 +96,9 @@ namespace UnityEngine
 
 		public void SetActive (bool value)
 		{
+			// A destroyed object throws when used, as in Unity.
+			if (destroyed)
+				throw new InvalidOperationException (name + " has been destroyed and can't be used.");
 			if (active == value)
 				return;
 			active = value;
@@ -180,9 +183,19 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public void StartCoroutine (IEnumerator routine)
+		public Coroutine StartCoroutine (IEnumerator routine)
 		{
-			Host.Run (this, routine);
+			return Host.Run (this, routine);
+		}
+
+		public void StopCoroutine (Coroutine routine)
+		{
+			Host.routines.Remove (routine);
+		}
+
+		public void StopAllCoroutines ()
+		{
+			Host.routines.RemoveAll (r => ReferenceEquals (r.owner, this));
 		}
 
 		// The player's log: standard error, so that standard output stays the screen.
