@@ -1,5 +1,5 @@
-// The example host: plays Unity's part for the game's scripts (shared/design.md, "The host"). It
-// builds the scenes, loads index 0, runs frames and takes a player's commands from standard input.
+// The example host: plays Unity's part for the game's scripts. It builds the scenes, loads index 0,
+// runs frames and takes a player's commands from standard input.
 using System;
 using System.Globalization;
 using System.Linq;

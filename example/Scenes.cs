@@ -1,6 +1,6 @@
-// The game's scenes, which Unity's editor would hold, built in code and registered by build index
-// (shared/design.md, "The scenes"): the objects that the scripts use, wired as the scripts read
-// them. Missing art is nothing: objects are empty but for their components.
+// The game's scenes, which Unity's editor would hold, built in code and registered by build index:
+// the objects that the scripts use, wired as the scripts read them. Missing art is nothing: objects
+// are empty but for their components.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

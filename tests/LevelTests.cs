@@ -1,5 +1,5 @@
-// Playing a level through (J9's gameplay side, J18 to J25): pickups, crashes, the clock, the
-// complete and fail panels, the pause menu and the moving scenery.
+// Playing a level through: pickups, crashes, the clock, the complete and fail panels, the pause
+// menu and the moving scenery.
 using System.Linq;
 using UnityEngine;
 using Xunit;

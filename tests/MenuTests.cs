@@ -1,4 +1,4 @@
-// The menu's jobs (J1 to J3, J6 to J11), played from the start as the example plays them.
+// The menu's jobs, played from the start as the example plays them.
 using System.Linq;
 using UnityEngine;
 using Xunit;

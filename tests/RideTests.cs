@@ -1,5 +1,5 @@
-// Opening a level or an environment and riding it (J4, J5, J12 to J17), played as the example
-// plays them: from the menu's clicks, or from scene 2 with the statics that the menu sets.
+// Opening a level or an environment and riding it, played as the example plays them: from the
+// menu's clicks, or from scene 2 with the statics that the menu sets.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,6 +1,5 @@
-// Stand-in for the Unity engine's player loop (shared/design.md, "The engine stand-in"): scene
-// loads, frames, messages found by name and coroutines. Host is not Unity's: it is what the host
-// program calls in the engine's place.
+// Stand-in for the Unity engine's player loop: scene loads, frames, messages found by name and
+// coroutines. Host is not Unity's: it is what the host program calls in the engine's place.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, which can't run here and isn't rebuilt: a plain object tree with
-// components and messages (shared/design.md, "The engine stand-in"). Only what src calls.
+// components and messages. Only what src calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's value types, prefs, audio and colliders (shared/design.md, "The
-// engine stand-in"): only what src calls. No physics, rendering or sound.
+// Stand-in for the Unity engine's value types, prefs, audio and colliders: only what src calls. No
+// physics, rendering or sound.
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
-// Stand-in for Unity's UI components (shared/design.md, "The engine stand-in"): what a player reads
-// on them, nothing drawn. The three namespaces below are ones that MainMenu.cs names and doesn't use.
+// Stand-in for Unity's UI components: what a player reads on them, nothing drawn. The three
+// namespaces below are ones that MainMenu.cs names and doesn't use.
 namespace UnityEngine.UI
 {
 	public class Text : Behaviour
