@@ -16,7 +16,6 @@ public class TimerTest : MonoBehaviour {
     public GameObject LevelFailPanel;
     public GameObject levelCompletePanel;
     public AudioSource timeSound;
-    string str;
     public float timer;
     public float timer2;
     bool isTimer = false;
@@ -33,9 +32,8 @@ public class TimerTest : MonoBehaviour {
         // before that text is parsed into timer below.
         LevelsTimer();
         LevelsTimer2();
-        str = levelTime.text;
         // On level 1 this parses "60", so timer starts at 60 seconds.
-        timer = int.Parse(str);
+        timer = int.Parse(levelTime.text);
         isTimer = true;
     }
 

@@ -40,9 +40,8 @@ public class TrafficCreator : MonoBehaviour {
             col.gameObject.SetActive(false);
             // Places the group 486.26 units back along z from this object. For example, at z 0 the
             // copy goes to -486.26.
-            float len = transform.position.z - 486.26f;
-            traffic.transform.position = new Vector3(-10.103f, -8.581f, len);
-            int len2 = traffic.transform.childCount;
+            float z = transform.position.z - 486.26f;
+            traffic.transform.position = new Vector3(-10.103f, -8.581f, z);
             // The template is moved first, so the copy appears at the new position.
             Instantiate(traffic, traffic.transform.position, traffic.transform.rotation);
         }
