@@ -23,8 +23,8 @@ public class LevelCompleteText : MonoBehaviour {
             // Levels 1 and 4 add this run's coins to the saved total. GetInt returns 0 when no
             // total is stored, and each enable adds the coins again.
             myText.text = "Level is Completed: Coins = " + PlayerScript.counter;
-            int da = PlayerPrefs.GetInt("coins");
-            PlayerPrefs.SetInt("coins", da + PlayerScript.counter);
+            int savedCoins = PlayerPrefs.GetInt("coins");
+            PlayerPrefs.SetInt("coins", savedCoins + PlayerScript.counter);
         } else if (MainMenu.levelNo == 2)
         {
             myText.text = "your have completed this level";
@@ -36,8 +36,8 @@ public class LevelCompleteText : MonoBehaviour {
         else if (MainMenu.levelNo == 4)
         {
             myText.text = "Level is Completed: Coins = " + PlayerScript.counter;
-            int da = PlayerPrefs.GetInt("coins");
-            PlayerPrefs.SetInt("coins", da + PlayerScript.counter);
+            int savedCoins = PlayerPrefs.GetInt("coins");
+            PlayerPrefs.SetInt("coins", savedCoins + PlayerScript.counter);
         }
         else if (MainMenu.levelNo == 5)
         {

@@ -20,9 +20,9 @@ public class LevelLockImages : MonoBehaviour
 	/// Button for level n sits at index n-2. A stored 4 enables entries 0 to 2, and a missing key
 	/// reads as 0 and enables none.
 	/// </summary>
-	void unlockLevels(int a)
+	void unlockLevels(int highestLevel)
 	{
-		for (int i = 2; i <= a; i++) 
+		for (int i = 2; i <= highestLevel; i++) 
 		{
 			levels [i-2].GetComponent<Button> ().interactable = true;
 		}

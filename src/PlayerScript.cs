@@ -136,7 +136,7 @@ public class PlayerScript : MonoBehaviour {
         { 
             coinAudio.Play();
             FireParticals.SetActive(true);
-            StartCoroutine(loadFail2());
+            StartCoroutine(loadMinesFail());
         }
     }
 
@@ -150,7 +150,7 @@ public class PlayerScript : MonoBehaviour {
         levelFail.SetActive(true);
         failText.text = "you hitted traffic.";
     }
-    IEnumerator loadFail2()
+    IEnumerator loadMinesFail()
     {
         yield return new WaitForSeconds(2f);
         Time.timeScale = 0f;

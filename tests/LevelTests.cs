@@ -107,10 +107,10 @@ public class LevelTests : Play
 	}
 
 	[Theory]
-	[InlineData (1, 3, "Level is Completed: Coins = 3", 8)]
-	[InlineData (4, 3, "Level is Completed: Coins = 3", 8)]
-	[InlineData (2, 3, "your have completed this level", 5)]
-	public void Complete_says_how_the_level_went_and_saves_coins_and_the_next_level (int level, int coins, string text, int saved)
+	[InlineData (1, "Level is Completed: Coins = 3", 8)]
+	[InlineData (4, "Level is Completed: Coins = 3", 8)]
+	[InlineData (2, "your have completed this level", 5)]
+	public void Complete_says_how_the_level_went_and_saves_coins_and_the_next_level (int level, string text, int saved)
 	{
 		PlayerPrefs.SetInt ("coins", 5);
 		Ride (level);
