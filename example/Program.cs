@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-	const float frame = 0.02f;
+	public const float frame = 0.02f;
 
 	public static void Main ()
 	{

@@ -201,7 +201,7 @@ public class LevelTests : Play
 		Program.Start ();
 		float top = 0;
 		for (int i = 0; i < 700; i++) {
-			Program.Wait (0.02f);
+			Program.Wait (Program.frame);
 			top = System.Math.Max (top, Find ("LiveMenu").transform.position.z);
 		}
 		Assert.InRange (top, 839, 840);

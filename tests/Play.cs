@@ -42,7 +42,7 @@ public abstract class Play
 		MainMenu.myMode = mode;
 		MainMenu.soundNo = 1;
 		SceneManager.LoadScene (2);
-		Program.Wait (0.02f);
+		Program.Wait (Program.frame);
 	}
 
 	protected static GameObject Find (string name)

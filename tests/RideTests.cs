@@ -66,7 +66,7 @@ public class RideTests : Play
 		MainMenu.soundNo = soundNo;
 		MainMenu.isLevels = false;
 		UnityEngine.SceneManagement.SceneManager.LoadScene (2);
-		Program.Wait (0.02f);
+		Program.Wait (Program.frame);
 		Assert.Equal (volume, AudioListener.volume);
 	}
 
