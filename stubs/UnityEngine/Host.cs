@@ -15,7 +15,7 @@ namespace UnityEngine
 		internal static int? pendingLoad;
 		internal static double time;
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode> ();
-		static bool holding;
+		static bool building;
 		internal static List<Coroutine> routines = new List<Coroutine> ();
 		static Dictionary<int, Action> builders = new Dictionary<int, Action> ();
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
@@ -90,9 +90,9 @@ namespace UnityEngine
 			routines.Clear ();
 			scene = buildIndex;
 			Console.WriteLine ("scene " + buildIndex + " loaded");
-			holding = true;
+			building = true;
 			builders [buildIndex] ();
-			holding = false;
+			building = false;
 			foreach (GameObject o in objects.ToList ())
 				foreach (Component c in o.components.ToList ())
 					Wake (c);
@@ -111,7 +111,7 @@ namespace UnityEngine
 		// Awake (once) and OnEnable for a component that is now active and enabled.
 		internal static void Wake (Component c)
 		{
-			if (holding || c.gameObject.asset || !c.gameObject.activeInHierarchy)
+			if (building || c.gameObject.asset || !c.gameObject.activeInHierarchy)
 				return;
 			if (!c.awoken) {
 				c.awoken = true;
