@@ -219,9 +219,9 @@ public class MainMenu : MonoBehaviour {
 	/// second charge. A shortage, an already-owned item or any other number all show the
 	/// not-enough-coins message. For example, 100 coins leaves 30 after one unlock.
 	/// </summary>
-	public void Purchase(int item)
+	public void Purchase(int var)
 	{
-		if (PlayerPrefs.GetInt ("coins") >= 70 && item == 1 && PlayerPrefs.GetInt ("pur1") != 1) 
+		if (PlayerPrefs.GetInt ("coins") >= 70 && var == 1 && PlayerPrefs.GetInt ("pur1") != 1) 
 		{
 			int c = PlayerPrefs.GetInt ("coins");
 			PlayerPrefs.SetInt ("coins", c - 70);
@@ -232,7 +232,7 @@ public class MainMenu : MonoBehaviour {
 			purchas1.SetActive (false);
 
 		}
-		else if (PlayerPrefs.GetInt ("coins") >= 70 && item == 2 && PlayerPrefs.GetInt ("pur2") != 1) 
+		else if (PlayerPrefs.GetInt ("coins") >= 70 && var == 2 && PlayerPrefs.GetInt ("pur2") != 1) 
 		{
 			int c = PlayerPrefs.GetInt ("coins");
 			PlayerPrefs.SetInt ("coins", c - 70);
@@ -240,7 +240,7 @@ public class MainMenu : MonoBehaviour {
 			purchase2.transform.parent.GetComponent<Button> ().interactable = true;
 			purchase2.SetActive (false);
 		} 
-		else if (PlayerPrefs.GetInt ("coins") >= 70 && item == 3 && PlayerPrefs.GetInt ("pur3") != 1) 
+		else if (PlayerPrefs.GetInt ("coins") >= 70 && var == 3 && PlayerPrefs.GetInt ("pur3") != 1) 
 		{
 			int c = PlayerPrefs.GetInt ("coins");
 			PlayerPrefs.SetInt ("coins", c - 70);
