@@ -34,13 +34,13 @@ public abstract class Play
 	}
 
 	// Opens the gameplay scene with the menu's statics set as choosing a level (1 to 5) or an
-	// environment sets them.
-	protected static void Ride (int level, MainMenu.mode mode = MainMenu.mode.City)
+	// environment sets them, and the sound setting that the menu keeps.
+	protected static void Ride (int level, MainMenu.mode mode = MainMenu.mode.City, int soundNo = 1)
 	{
 		MainMenu.isLevels = level > 0;
 		MainMenu.levelNo = level;
 		MainMenu.myMode = mode;
-		MainMenu.soundNo = 1;
+		MainMenu.soundNo = soundNo;
 		SceneManager.LoadScene (2);
 		Program.Wait (Program.frame);
 	}

@@ -63,10 +63,7 @@ public class RideTests : Play
 	public void Gameplay_takes_the_volume_from_soundNo (int soundNo, float volume)
 	{
 		AudioListener.volume = 0.5f;
-		MainMenu.soundNo = soundNo;
-		MainMenu.isLevels = false;
-		UnityEngine.SceneManagement.SceneManager.LoadScene (2);
-		Program.Wait (Program.frame);
+		Ride (0, soundNo: soundNo);
 		Assert.Equal (volume, AudioListener.volume);
 	}
 
